@@ -378,6 +378,36 @@ namespace Melratia.wdapi_dotnet
         EVENT_STATUS_OK = 0
     }
 
+    /// <summary> Where a PCI card sits: its bus, slot and function. </summary>
+    public struct WD_PCI_SLOT
+    {
+        public UInt32 dwBus;
+        public UInt32 dwSlot;
+        public UInt32 dwFunction;
+    }
+
+    /// <summary> One resource of a card: an interrupt, a memory or I/O range, or a bus. </summary>
+    public struct WD_ITEMS
+    {
+        public ITEM_TYPE item;
+        /// <summary> WD_ITEM_OPTIONS bits, combined with OR. </summary>
+        public UInt32 dwOptions;
+        /// <summary> Where the resource starts: a memory or I/O address, or the interrupt's number. </summary>
+        public UInt64 qwAddr;
+        public UInt64 qwBytes;
+        /// <summary> The PCI_BARS index of a memory or I/O range. </summary>
+        public UInt32 dwBar;
+    }
+
+    public struct WD_CARD
+    {
+        /// <summary>
+        /// This count gives how many entries of Item are in use.
+        /// </summary>
+        public UInt32 dwItems;
+        public WD_ITEMS[] Item;
+    }
+
     /// <summary>  Device (card) slot information. </summary>
     /// <remarks>  This structure is similar to GEO_ADDRESS for geographical addressing. </remarks>
     public struct WD_CARD_REGISTER
@@ -417,6 +447,33 @@ namespace Melratia.wdapi_dotnet
     {
         public WD_PCI_SLOT pciSlot;
         public WD_CARD Card;
+    }
+
+    /// <summary> The USB ids that an event's match table names. </summary>
+    public struct WDU_MATCH_TABLE
+    {
+        public UInt16 wVendorId;
+        public UInt16 wProductId;
+    }
+
+    /// <summary>
+    /// PCI, PCMCIA and USB overlay each other in WD_EVENT.U and WDC_SLOT_U, so they hold value
+    /// fields only.
+    /// </summary>
+    public struct PCI
+    {
+        public WD_PCI_SLOT pciSlot;
+    }
+
+    public struct PCMCIA
+    {
+        public UInt32 dwSocket;
+        public UInt32 dwFunction;
+    }
+
+    public struct USB
+    {
+        public UInt32 dwUniqueID;
     }
 
     public struct WD_EVENT
@@ -609,6 +666,58 @@ namespace Melratia.wdapi_dotnet
         /// </summary>
         WDC_ADDR_RW_NO_AUTOINC = (1 << 2)
     };
+
+    /// <summary> The device's two ids: vendor and device (or maker and card, or vendor and product). </summary>
+    public struct WDC_ID_U
+    {
+        public UInt32 dwVendorId;
+        public UInt32 dwDeviceId;
+    }
+
+    /// <summary>
+    /// Where the device sits. As in WD_EVENT.U, all three members overlay the same storage.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct WDC_SLOT_U
+    {
+        [FieldOffset(0)]
+        public PCI Pci;
+        [FieldOffset(0)]
+        public PCMCIA Pcmcia;
+        [FieldOffset(0)]
+        public USB Usb;
+    }
+
+    /// <summary> One address space of a device. </summary>
+    public struct WDC_ADDR_DESC
+    {
+        /// <summary> The space's index, a PCI_BARS value on PCI. </summary>
+        public UInt32 dwAddrSpace;
+        /// <summary> TRUE for memory (RM/WM commands), FALSE for I/O (RP/WP commands). </summary>
+        public UInt32 fIsMemory;
+        public WD_BUS_TYPE dwBusType;
+        public WDC_ADDR_MODE dwAddrMode;
+        public UInt64 qwAddr;
+        public UInt64 qwBytes;
+    }
+
+    public struct WD_KERNEL_PLUGIN
+    {
+        public UInt32 hKernelPlugIn;
+        /// <summary>  Name of kernel plug-in driver </summary>
+        public string cDriverName;
+    }
+
+    public struct WD_INTERRUPT
+    {
+        public UInt32 hInterrupt;
+        /// <summary> WD_INTERRUPT_OPTIONS bits, combined with OR. </summary>
+        public UInt32 dwOptions;
+        /// <summary> The transfer commands run at each interrupt, pinned by WDC_DEVICE.hIntCmdsPin. </summary>
+        public IntPtr Cmd;
+        /// <summary> This count gives how many commands Cmd holds. </summary>
+        public UInt32 dwCmds;
+    }
 
     /// <summary>
     /// This is a class, so all holders of one instance see the same handles and address
