@@ -20,10 +20,7 @@ namespace Melratia.wdapi_dotnet
     {
         WDU_DIR_IN = 1,
         WDU_DIR_OUT = 2,
-        /// <summary>
-        /// This equals WDU_DIR_IN | WDU_DIR_OUT (1 | 2).
-        /// </summary>
-        WDU_DIR_IN_OUT = 3
+        WDU_DIR_IN_OUT = WDU_DIR_IN | WDU_DIR_OUT
     }
 
     public enum WDU_SELECTIVE_SUSPEND_OPTIONS : int
@@ -160,22 +157,18 @@ namespace Melratia.wdapi_dotnet
         DMA_KERNEL_ONLY_MAP = 0x10,
         DMA_FROM_DEVICE = 0x20,
         DMA_TO_DEVICE = 0x40,
-        /// <summary>
-        /// This is DMA_FROM_DEVICE | DMA_TO_DEVICE (0x20 | 0x40), and it equals DMA_DIRECTION_MASK.
-        /// </summary>
-        DMA_TO_FROM_DEVICE = 0x60,
+        DMA_TO_FROM_DEVICE = DMA_FROM_DEVICE | DMA_TO_DEVICE,
         DMA_ALLOW_64BIT_ADDRESS = 0x80,
         /// <summary>
-        /// This name is an alias with the same value as DMA_FROM_DEVICE, as DMA_WRITE_TO_DEVICE is
-        /// for DMA_TO_DEVICE. Because aliases share values, Enum.ToString may print either name.
+        /// Because aliases share values, Enum.ToString may print either name.
         /// </summary>
-        DMA_READ_FROM_DEVICE = 0x20,
-        DMA_WRITE_TO_DEVICE = 0x40,
+        DMA_READ_FROM_DEVICE = DMA_FROM_DEVICE,
+        DMA_WRITE_TO_DEVICE = DMA_TO_DEVICE,
         /// <summary>
         /// AND the options with this mask to isolate the direction bits. For example, 0x8 | 0x40
         /// masked gives 0x40.
         /// </summary>
-        DMA_DIRECTION_MASK = 0x60
+        DMA_DIRECTION_MASK = DMA_TO_FROM_DEVICE
     }
 
     public enum WD_ERROR_CODES : int
