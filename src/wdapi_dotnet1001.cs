@@ -599,7 +599,7 @@ namespace Melratia.wdapi_dotnet
     /// <remarks> used by _WDC_DEVICE struct : pAddrDesc.dwBusType, </remarks>
     public enum WD_BUS_TYPE
     {
-        /// <summary> unkown bus */</summary>
+        /// <summary> unknown bus </summary>
         WD_BUS_UNKNOWN = 0, 
         /// <summary> ISA bus </summary>
         WD_BUS_ISA = 1, 
